@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ClockItem : MonoBehaviour
+{
+    public static ClockItem Instance { get; private set; }
+
+    private void Awake()
+    {
+        if (Instance == null && !Player.Instance.HasClock)
+        {
+            Instance = this;
+        }
+        else
+        {
+            Destroy(gameObject);
+        }
+    }
+}
