@@ -10,9 +10,16 @@ public static class Game
     {
         SceneManager.Load = Build;
         SceneManager.LoadScene(scene);
+        Time.Step(0.1f);
     }
 
     public static int Scene => SceneManager.GetActiveScene().buildIndex;
+
+    public static MenuScript Menu => GameObject.Find("Menu").GetComponent<MenuScript>();
+
+    public static int Plays(string name) => GameObject.Find(name).GetComponent<AudioSource>().Plays;
+
+    public static bool Shown(string name) => GameObject.Find(name).activeSelf;
 
     public static void Touch(string a, string b, string message = "OnTriggerEnter2D")
     {
@@ -33,7 +40,7 @@ public static class Game
         for (int frame = 0; frame < seconds * 10; frame++)
         {
             Time.Step(0.1f);
-            if (watch != null && watch() != shown) Console.WriteLine("  shows: " + (shown = watch()));
+            if (watch != null && watch() != shown) Console.WriteLine("  " + (shown = watch()));
         }
     }
 
@@ -54,9 +61,9 @@ public static class Game
         {
             GameObject subtitles = Make("Subtitles");
             subtitles.AddComponent<TMP_Text>();
-            Set(subtitles.AddComponent<EndSubtitles>(), "ui", Make("SubtitlesUi"), "amountPerFrame", 1f, "text", new[] { "for playing.", "Thank you", "The end." });
+            Set(subtitles.AddComponent<EndSubtitles>(), "ui", Make("Ui"), "amountPerFrame", 1f, "text", new[] { "for playing.", "Thank you", "The end." });
             GameObject ending = Make("Ending");
-            Set(ending.AddComponent<AutoDialogueTrigger>(), "dialogue", new Dialogue { Sentences = new[] { "You are home." }, TimeBetweenSentences = 2.5f });
+            Set(ending.AddComponent<AutoDialogueTrigger>(), "dialogue", new Dialogue { Sentences = new[] { "You are home." }, TimeBetweenSentences = 1.5f });
             ending.AddComponent<GoToMainMenu>();
             return;
         }
@@ -79,7 +86,7 @@ public static class Game
             GameObject checkpoint = Make("Checkpoint" + x, "Checkpoint", x: x);
             checkpoint.AddComponent<AudioSource>();
             checkpoint.AddComponent<CheckpopintController>();
-            Make("Light", parent: checkpoint).SetActive(false);
+            Make("Light" + x, parent: checkpoint).SetActive(false);
         }
         Make("Trap", x: 30).AddComponent<Trap>();
         Make("TrapDestroyer").AddComponent<TrapDestroyer>();

@@ -19,10 +19,7 @@ namespace TMPro
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public int buildIndex;
-    }
+    public record struct Scene(int buildIndex);
 
     public static class SceneManager
     {
@@ -34,7 +31,7 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(int sceneBuildIndex)
         {
             GameObject.All.Where(g => g.transform.parent == null && !g.persistent).ToList().ForEach(Object.Destroy);
-            _active.buildIndex = sceneBuildIndex;
+            _active = new Scene(sceneBuildIndex);
             Load?.Invoke(sceneBuildIndex);
         }
     }
@@ -61,10 +58,9 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original, Transform parent)
         {
-            GameObject go = new GameObject(original.name + "(Clone)") { tag = original.tag, layer = original.layer };
+            GameObject go = new GameObject(original.name + "(Clone)");
             go.transform.SetParent(parent);
             go.transform.position = parent.position;
-            go.transform.localScale = original.transform.localScale;
             original.components.ForEach(c => go.Attach((Component)c.MemberwiseClone()));
             return go;
         }
@@ -84,7 +80,7 @@ namespace UnityEngine
         internal bool persistent;
         public string tag = "Untagged";
         public int layer;
-        public bool activeSelf { get; private set; } = true;
+        public bool activeSelf = true;
         public Transform transform { get; }
 
         public GameObject(string name)
@@ -108,8 +104,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
-        public T GetComponentInChildren<T>() where T : Component => GetComponent<T>() ?? transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
-
         public bool CompareTag(string tag) => this.tag == tag;
 
         public void SetActive(bool value) => activeSelf = value;
@@ -125,14 +119,11 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-        public T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
+        public T GetComponentInChildren<T>() where T : Component => GetComponent<T>() ?? transform.children.Select(c => c.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
 
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
 
-        internal void Call(string methodName, params object[] args)
-        {
-            GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
-        }
+        internal void Call(string methodName, params object[] args) => GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
     }
 
     public class Transform : Component
@@ -140,13 +131,9 @@ namespace UnityEngine
         internal readonly List<Transform> children = new();
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
-        public Transform parent { get; private set; }
+        public Transform parent;
 
-        public void SetParent(Transform value)
-        {
-            parent = value;
-            value.children.Add(this);
-        }
+        public void SetParent(Transform value) => (parent = value).children.Add(this);
 
         public Transform GetChild(int index) => children[index];
     }
@@ -220,7 +207,7 @@ namespace UnityEngine
     public struct Vector3
     {
         public float x, y, z;
-        public static Vector3 zero => new Vector3(0, 0, 0);
+        public static Vector3 zero;
 
         public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
@@ -243,7 +230,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        public static float Range(float minInclusive, float maxInclusive) => minInclusive + (float)System.Random.Shared.NextDouble() * (maxInclusive - minInclusive);
+        public static float Range(float min, float max) => min + (float)System.Random.Shared.NextDouble() * (max - min);
     }
 
     public static class Time
