@@ -61,7 +61,7 @@ public static class Game
         {
             GameObject subtitles = Make("Subtitles");
             subtitles.AddComponent<TMP_Text>();
-            Set(subtitles.AddComponent<EndSubtitles>(), "ui", Make("Ui"), "amountPerFrame", 1f, "text", new[] { "for playing.", "Thank you", "The end." });
+            Set(subtitles.AddComponent<EndSubtitles>(), "ui", Make("Ui"), "amountPerFrame", 1f, "text", new[] { "Thank you", "for playing.", "The end." });
             GameObject ending = Make("Ending");
             Set(ending.AddComponent<AutoDialogueTrigger>(), "dialogue", new Dialogue { Sentences = new[] { "You are home." }, TimeBetweenSentences = 1.5f });
             ending.AddComponent<GoToMainMenu>();

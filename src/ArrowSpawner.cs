@@ -15,7 +15,6 @@ public class ArrowSpawner : MonoBehaviour
     private void Start()
     {
         currWaitTime = minWaitTime;
-        maxWaitTime++;
     }
 
     private void Spawn()

@@ -16,13 +16,13 @@ public class EndSubtitles : MonoBehaviour
     void Start()
     {
         tmp = GetComponent<TMP_Text>();
-        currTime = (text.Length - 1) * amountPerFrame;
+        currTime = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (currTime < 0)
+        if (currTime >= text.Length * amountPerFrame)
         {
             SceneManager.LoadScene(0);
             Destroy(ui);
@@ -30,6 +30,6 @@ public class EndSubtitles : MonoBehaviour
         }
 
         tmp.text = text[(int)Mathf.Floor(currTime / amountPerFrame)];
-        currTime -= Time.deltaTime;
+        currTime += Time.deltaTime;
     }
 }

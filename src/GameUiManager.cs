@@ -27,6 +27,11 @@ public class GameUiManager : MonoBehaviour
         Player.Instance.OnClockEnabled += ShowClockUI;
     }
 
+    private void OnDestroy()
+    {
+        ClockGrabber.OnClockGrabbed -= ShowClockUI;
+    }
+
     private void ShowClockUI()
     {
         _clock.SetActive(Player.Instance.HasClock);

@@ -52,6 +52,11 @@ public class Player : MonoBehaviour
         SceneChanger.OnSceneChanged += ChangeSprite;
     }
 
+    private void OnDestroy()
+    {
+        SceneChanger.OnSceneChanged -= ChangeSprite;
+    }
+
 
     private void Update()
     {

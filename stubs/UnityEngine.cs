@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine and TextMeshPro, run frame by frame by the host program.
+// A plain stand-in for the Unity engine and TextMeshPro.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -52,6 +52,7 @@ namespace UnityEngine
         public static void Destroy(GameObject obj)
         {
             obj.destroyed = true;
+            obj.components.ForEach(c => c.Call("OnDestroy"));
             GameObject.All.Remove(obj);
             obj.transform.children.ForEach(child => Destroy(child.gameObject));
         }
@@ -67,10 +68,7 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Component => GameObject.All.SelectMany(g => g.components).OfType<T>().ToArray();
 
-        public static void DontDestroyOnLoad(GameObject target)
-        {
-            target.persistent = true;
-        }
+        public static void DontDestroyOnLoad(GameObject target) => target.persistent = true;
     }
 
     public class GameObject : Object
@@ -78,7 +76,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> All = new();
         internal readonly List<Component> components = new();
         internal bool persistent;
-        public string tag = "Untagged";
+        public string tag;
         public int layer;
         public bool activeSelf = true;
         public Transform transform { get; }
@@ -145,10 +143,7 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine)
         {
-            if (routine.MoveNext())
-            {
-                Routines.Add((this, routine));
-            }
+            if (routine.MoveNext()) Routines.Add((this, routine));
         }
 
         internal static void ResumeCoroutines()
@@ -163,6 +158,7 @@ namespace UnityEngine
     }
 
     public class ScriptableObject : Object { }
+    public class MissingReferenceException : Exception { }
     public class RuntimeAnimatorController : Object { }
     public class Collider2D : Component { }
     public struct LayerMask { }
@@ -173,17 +169,13 @@ namespace UnityEngine
     {
         public Vector2 velocity;
 
-        public void AddForce(Vector2 force, ForceMode2D mode)
-        {
-            velocity.x += force.x;
-            velocity.y += force.y;
-        }
+        public void AddForce(Vector2 force, ForceMode2D mode) => velocity = new Vector2(velocity.x + force.x, velocity.y + force.y);
     }
 
     public class Animator : Component
     {
         private readonly Dictionary<string, bool> _bools = new();
-        public RuntimeAnimatorController runtimeAnimatorController;
+        public RuntimeAnimatorController runtimeAnimatorController { get; set => field = Gone ? throw new MissingReferenceException() : value; }
 
         public void SetBool(string name, bool value) => _bools[name] = value;
 
@@ -215,11 +207,7 @@ namespace UnityEngine
         public static bool operator ==(Vector3 a, Vector3 b) => a.x == b.x && a.y == b.y && a.z == b.z;
         public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 
-        public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
-        {
-            float t = smoothTime > Time.deltaTime ? Time.deltaTime / smoothTime : 1;
-            return current + new Vector3((target.x - current.x) * t, (target.y - current.y) * t, (target.z - current.z) * t);
-        }
+        public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime) => target;
     }
 
     public static class Mathf

@@ -145,8 +145,10 @@ public class GameTests
         Open(3);
         Object.Destroy(Find("Dialogue"));
         TMP_Text text = Find("Subtitles").GetComponent<TMP_Text>();
-        Run(2.2f);
-        Assert.Equal(("for playing.", 0), (text.text, Scene));
+        Run(0.5f);
+        Assert.Equal("Thank you", text.text);
+        Run(2.7f);
+        Assert.Equal(("The end.", 0), (text.text, Scene));
     }
 
     [Fact]
