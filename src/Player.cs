@@ -91,12 +91,12 @@ public class Player : MonoBehaviour
 
     public void Die()
     {
-        StartCoroutine(BlockPlayer(0.2f).GetEnumerator());
+        StartCoroutine(BlockPlayer(0.2f));
         GetComponent<AudioSource>().Play();
         GetComponent<CheckpointController>().Respawn();
     }
 
-    public IEnumerable BlockPlayer(float seconds)
+    public IEnumerator BlockPlayer(float seconds)
     {
         _blocked = true;
         yield return new WaitForSeconds(seconds);
